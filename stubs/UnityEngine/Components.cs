@@ -46,8 +46,6 @@ namespace UnityEngine
         {
             parameters[name] = value;
         }
-
-        public bool GetBool(string name) => parameters.TryGetValue(name, out bool value) && value;
     }
 
     public class Material
