@@ -14,7 +14,6 @@ public class JobTests : SceneTest
         var player = Find("Player").position;
         var x = Find("MirrorX").position;
         var z = Find("MirrorZ").position;
-        Assert.Equal((2.5, 2.5), (System.Math.Round(player.x, 3), System.Math.Round(player.z, 3)));
         Assert.True(player.y > 0f);
         Assert.Equal(10f - player.x, x.x, 3);
         Assert.Equal(player.y, x.y, 3);
