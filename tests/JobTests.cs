@@ -34,6 +34,13 @@ public class JobTests : SceneTest
         Assert.Equal(new[] { "Green" }, ShownIn("EyesPreview"));
         Assert.EndsWith("color (0, 1, 0)", Shown("Body"));
         Assert.EndsWith("color (0.5, 0.5, 0.5)", Shown("Eyes"));
+
+        // A new load of the scene starts both lists, and the choice they hold, at the first child.
+        Engine.Reset();
+        Program.BuildScene();
+        Run("SkinCSMiddle.ToggleRight EyesCSMiddle.ToggleRight");
+        Assert.Equal(new[] { "Green" }, ShownIn("SkinList"));
+        Assert.Equal(new[] { "Green" }, ShownIn("EyesList"));
     }
 
     [Fact]

@@ -34,7 +34,7 @@ public class Checkpoint : MonoBehaviour
             // This prompt is rewritten every physics step while the player stays inside and the
             // checkpoint is unused.
             ActionText.text = ("Checkpoint [E]");
-            if (Input.GetButtonDown("Action"))
+            if (Input.GetButton("Action"))
             {
                 Flag.SetBool("Triggered", true);
                 // Moving the shared respawn transform is what changes the spawn spot.

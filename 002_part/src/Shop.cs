@@ -37,14 +37,14 @@ public class Shop : MonoBehaviour
             ActionText.text = ("Buy [E]");
 
             //STVARA UVJET DA PLAYERA NEMOZE KUPIT AKO NEMA DOVOLJNO NOVCA
-            if (Input.GetButtonDown("Action") && Gold.gold < 20)
+            if (Input.GetButton("Action") && Gold.gold < 20)
             {
                 ErrorText.text = ("Not enough gold!");
                 // The error message clears itself after half a second.
                 StartCoroutine("wait");
             }
 
-            else if (Input.GetButtonDown("Action") && Gold.gold >= 20)
+            else if (Input.GetButton("Action") && Gold.gold >= 20)
             {
                 ErrorText.text = string.Empty;
                 ShopText.text = string.Empty;

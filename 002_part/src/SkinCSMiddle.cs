@@ -27,10 +27,11 @@ public class SkinCSMiddle : MonoBehaviour
         {
             ColorList[0].SetActive(true);
         }
+        index = 0;
     }
 
     /// <summary>
-    /// Because index is static, Start shows child 0 while index may still hold an earlier choice.
+    /// Start shows child 0 and sets the static index back to 0, so an earlier choice is not kept.
     /// Wrapping goes from 0 to Length-1 and back.
     /// </summary>
     public void ToggleLeft()
