@@ -25,7 +25,7 @@ public class PistolFire : MonoBehaviour
         if (Input.GetButtonDown("Fire") && Work == true)
         {
             //STVARA BULLET OBJEKT KOJI SE POSLIJE CISTI SA SVOJE POZICIJE
-            GameObject bullet = Instantiate(Bullet, Spawner.transform.position, Spawner.transform.rotation) as GameObject;
+            GameObject bullet = Instantiate(Bullet, Spawner.transform.position, Spawner.transform.rotation);
             // The bullet is turned 90 degrees around Y to fit its model, and is then pushed along
             // this object's up axis, not its forward axis.
             bullet.transform.Rotate(Vector3.up * 90f);
