@@ -17,8 +17,6 @@ public class MirrorCP: MonoBehaviour{
     public float offset;
     // The direction you want to mirror the GameObject in
     public Direction1 directionFaced;
-    public MirrorCP () {
-    }
     
     /// <summary>
     /// The three checks are independent ifs; each enum value matches exactly one, so one branch
