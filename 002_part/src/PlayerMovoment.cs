@@ -91,16 +91,16 @@ public class PlayerMovoment : MonoBehaviour
     //SLUZI DA PLAYER PRILIKOM ULASKA U KUCU SAMO CROUCHAT BEZ POTRIJEBE ZA JEDNIM DUGMETOM 
     void OnTriggerStay(Collider col)
     {
-        // Inside the zone all speeds are forced to 2.5, so running there is no faster than
-        // crouching.
+        // Inside the zone all speeds are forced to the crouch speed, so running there is no
+        // faster than crouching.
         if (col.gameObject.tag == "CrouchZone")
         {
             // This sets the flag only, without changing the scale. Any shrink comes from the
             // crouch key.
             isCrouch = true;
-            runSpeed = 2.5f;
-            speed = 2.5f;
-            walkSpeed = 2.5f;
+            runSpeed = crouchSpeed;
+            speed = crouchSpeed;
+            walkSpeed = crouchSpeed;
             inHouse = true;
         }
     }
