@@ -9,7 +9,7 @@ public class Coin : MonoBehaviour
 
     void Update()
     {
-        // Rotation stops only at exactly timeScale 1, so any slow-motion value below 1 also
+        // Rotation runs only at exactly timeScale 1, so any slow-motion value below 1 also
         // freezes the coin.
         if (Time.timeScale == 1)
         {
